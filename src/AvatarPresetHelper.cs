@@ -35,7 +35,8 @@ namespace AvatarPresetHelper
 			charmMax = t;
 			// Keeps charmMin <= charmMax so the roll range is never inverted; lowering the max to
 			// 600 also pulls a min of 750 down to 600.
-			if (charmMin > charmMax) charmMin = charmMax;
+			// A max of -1 turns the re-roll off and leaves the min as it is.
+			if (charmMax >= 0 && charmMin > charmMax) charmMin = charmMax;
 		}
 		public static void AdjustInput(String str)
 		{

@@ -47,6 +47,7 @@ public class AvatarPresetHelperTests
 		Edit(0, "", "0", "600");
 		Edit(1, "", "0", "-1");
 		Edit(0, "5", "0", "-1");
+		Edit(1, "x", "0", "-1");
 	}
 
 	[Fact]
