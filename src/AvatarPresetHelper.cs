@@ -15,7 +15,7 @@ namespace AvatarPresetHelper
 	{
 		public static int charmMax = 900;
 		public static int charmMin = 750;
-		public static void GetInput(String str)
+		public static void SetCharmMax(String str)
 		{
 			if (str == "")
 			{
@@ -38,7 +38,7 @@ namespace AvatarPresetHelper
 			// A max of -1 turns the re-roll off and leaves the min as it is.
 			if (charmMax >= 0 && charmMin > charmMax) charmMin = charmMax;
 		}
-		public static void AdjustInput(String str)
+		public static void SetCharmMin(String str)
 		{
 			if (str == "")
 			{
@@ -94,7 +94,7 @@ namespace AvatarPresetHelper
 				min.characterLimit = 3;
 				min.text = AvatarPresetHelper.charmMin.ToString();
 				min.onEndEdit.AddListener((value) => {
-					AvatarPresetHelper.AdjustInput(value);
+					AvatarPresetHelper.SetCharmMin(value);
 					// Writes the clamped value back so the field shows what will be used.
 					min.text = AvatarPresetHelper.charmMin.ToString();
 				});
@@ -104,7 +104,7 @@ namespace AvatarPresetHelper
 				max.characterLimit = 3;
 				max.text = AvatarPresetHelper.charmMax.ToString();
 				max.onEndEdit.AddListener((value) => {
-					AvatarPresetHelper.GetInput(value);
+					AvatarPresetHelper.SetCharmMax(value);
 					max.text = AvatarPresetHelper.charmMax.ToString();
 					// Setting the max can lower the min, so both fields are refreshed.
 					min.text = AvatarPresetHelper.charmMin.ToString();
