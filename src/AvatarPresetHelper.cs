@@ -87,7 +87,6 @@ namespace AvatarPresetHelper
 				RectTransform rectTransform = selfHorizontalLayoutGroup.gameObject.GetComponent<RectTransform>();
 				rectTransform.sizeDelta = new Vector2(155, 35);
 				rectTransform.localPosition = new Vector3(200, 900 - 35, 0);
-				Vector2 selfVector = new Vector2(100, 35);
 				TMP_InputField min = GameObjectCreationUtils.UGUICreateTMPInputField(selfHorizontalLayoutGroup.transform, new Vector2(0, 0), new Vector2(90, 30), 28, "min", "Enter Text...");
 				min.textComponent.text = "请输入你的魅力(小)";
 				min.contentType = TMP_InputField.ContentType.IntegerNumber;
